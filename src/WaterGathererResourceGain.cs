@@ -43,6 +43,6 @@ public class WaterGathererResourceGain : MonoBehaviour
         yield return new WaitForSeconds(5);
         gameManager.water += waterGathererWaterGeneration;
         gameManager.waterDisplayNumber.text = gameManager.water.ToString();
-        gameManager.collectWater = true;
+        collectWater = true;
     }
 }
