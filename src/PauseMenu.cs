@@ -45,10 +45,13 @@ public class PauseMenu : MonoBehaviour
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         Time.timeScale = 1f;
+        GameIsPaused = false;
     }
 
     public void QuitToMenu()
     {
         SceneManager.LoadScene("MainMenu");
+        Time.timeScale = 1f;
+        GameIsPaused = false;
     }
 }
